@@ -1,0 +1,14 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata;
+
+#nullable disable
+
+namespace Migrations.SqlServer.Data.Migrations
+{
+    public partial class MakeTerminalTypeIdNonNullableInTerminal : Migration
+    {
+        public MakeTerminalTypeIdNonNullableInTerminal()
+        {
+        }
+    }
+}
