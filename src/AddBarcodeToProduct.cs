@@ -12,5 +12,20 @@ namespace Migrations.SqlServer.Data.Migrations
     [Migration("20250516031027_AddBarcodeToProduct")]
     public partial class AddBarcodeToProduct : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "Barcode",
+                table: "Products",
+                type: "nvarchar(max)",
+                nullable: true);
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Barcode",
+                table: "Products");
+        }
     }
 }

@@ -27,18 +27,6 @@ namespace Migrations.SqlServer.Data.Migrations
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.DropForeignKey(
-                name: "FK_ReferenceCategories_ConsignerRegistries_ConsignerRegistryId",
-                table: "ReferenceCategories");
-
-            migrationBuilder.DropForeignKey(
-                name: "FK_ReferenceCategories_ConsigneeRegistries_ConsigneeRegistryId",
-                table: "ReferenceCategories");
-
-            migrationBuilder.DropForeignKey(
-                name: "FK_ReferenceCategories_EntityTypes_EntityTypeId",
-                table: "ReferenceCategories");
-
             // Dropping the column discards the stored operation types, so rolling back and
             // reapplying resets every row to 0.
             migrationBuilder.DropColumn(

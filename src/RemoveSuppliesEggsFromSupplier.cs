@@ -11,5 +11,23 @@ namespace Migrations.SqlServer.Data.Migrations
     [Migration("20250516012805_RemoveSuppliesEggsFromSupplier")]
     public partial class RemoveSuppliesEggsFromSupplier : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "SuppliesEggs",
+                table: "Suppliers");
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "SuppliesEggs",
+                table: "Suppliers",
+                type: "bit",
+                nullable: false,
+                defaultValue: false);
+        }
     }
 }

@@ -1,0 +1,14 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Design;
+
+namespace Shared.Data.DbContexts
+{
+    // Lets the EF Core tools create the context; `database update --connection` supplies the connection string.
+    public class AppDbContextFactory : IDesignTimeDbContextFactory<AppDbContext>
+    {
+        public AppDbContext CreateDbContext(string[] args)
+        {
+            return new AppDbContext(new DbContextOptionsBuilder<AppDbContext>().UseSqlServer().Options);
+        }
+    }
+}
