@@ -3,7 +3,8 @@ using Microsoft.EntityFrameworkCore.Design;
 
 namespace Shared.Data.DbContexts
 {
-    // Lets the EF Core tools create the context; `database update --connection` supplies the connection string.
+    // Lets the EF Core tools create the context. It names no connection string:
+    // `dotnet ef database update --connection` hands one in.
     public class AppDbContextFactory : IDesignTimeDbContextFactory<AppDbContext>
     {
         public AppDbContext CreateDbContext(string[] args)
