@@ -7,7 +7,7 @@ namespace Migrations.SqlServer.Data.Migrations
 {
     [DbContext(typeof(AppDbContext))]
     [Migration("20250408100000_UpdateTerminalsTerminalType")]
-    public partial class UpdateTerminalsTerminalType : Microsoft.EntityFrameworkCore.Migrations.Migration
+    public partial class UpdateTerminalsTerminalType : Migration
     {
         // Gives every terminal without a type the first terminal type, so that the next migration
         // can make TerminalTypeId NOT NULL.
