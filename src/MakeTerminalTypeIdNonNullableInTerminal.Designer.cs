@@ -8,8 +8,5 @@ namespace Migrations.SqlServer.Data.Migrations
 {
     public partial class MakeTerminalTypeIdNonNullableInTerminal : Migration
     {
-        public MakeTerminalTypeIdNonNullableInTerminal()
-        {
-        }
     }
 }
